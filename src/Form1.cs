@@ -227,11 +227,12 @@ namespace sollavex
             while(PacketTransmitWorker.IsBusy)
                 Application.DoEvents();
 
+            // Closing the link ends the receive worker's blocking read, so it goes first.
+            _bm.Disconnect();
+
             PacketReceiveWorker.CancelAsync();
             while (PacketReceiveWorker.IsBusy)
                 Application.DoEvents();
-
-            _bm.Disconnect();
 
             return false;
         }
@@ -268,6 +269,8 @@ namespace sollavex
                         _snapshotDock.DownloadSlotNum = (int) TxQue[0].Tag;
                     }
                     lastTxPacketTag = TxQue[0].Tag;
+                    // Cleared before the command goes out, so a quick reply is not overwritten.
+                    _responce = false;
                     _bluetoothStream.Write(bytes, 0, bytes.Length);
                     TxQue.RemoveAt(0);
                     _txTime = DateTime.Now;
@@ -277,7 +280,6 @@ namespace sollavex
                         _debugDock.listBox1.BeginUpdate();
                     });
 
-                    _responce = false;
                     Invoke((MethodInvoker)delegate
                     {
                         WaitWindow.Show(WorkerMethod, (string)null);

@@ -19,6 +19,9 @@ namespace sollavex
             _br = new BinaryReader(_fs);
             while (_br.BaseStream.Position != _br.BaseStream.Length)
             {
+                // A line ends at its '\n', or at the end of the file when the last line has none.
+                if (_br.ReadByte() != '\n' && _br.BaseStream.Position != _br.BaseStream.Length)
+                    continue;
                 HexTotalLines++;
                 Console.WriteLine(HexTotalLines);
             }

@@ -1,0 +1,52 @@
+using System.Linq;
+using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace sollavex.Tests
+{
+    public class ConnectTests
+    {
+        [Fact]
+        public void ConnectingEnablesTheButtonsChecksTheIdentityAndListsTheClampRanges()
+        {
+            var form = Device.Connect();
+            Ui.Run(() =>
+            {
+                Assert.Equal(DockState.Hidden, form.ConnectDock.DockState);
+                Assert.True(Ui.Field<ToolStripButton>(form, "toolStripButtonInrush").Enabled);
+                Assert.Equal("DALNELOR", form.DevBrand);
+                var ranges = form.ValueDock.toolStripDropDownButton2.DropDownItems.Cast<ToolStripItem>().ToList();
+                Assert.Equal(new[] { "5A", "50A", "500A", "1000A" }, ranges.Select(i => i.Text));
+                Assert.Equal(new object[] { 0, 1, 2, 3 }, ranges.Select(i => i.Tag));
+                var sent = form.DebugDock.listBox1.Items.Cast<string>().ToList();
+                Assert.Matches(@"^\d\d:\d\d:\d\d:\d\d\d > \*IDN\?", sent[0]);
+                Assert.Contains("SENSe:CURRent:CT:RANGe:LIST?", sent[1]);
+            });
+            Device.Close(form);
+        }
+
+        [Fact]
+        public void ADeviceThatDoesNotAnswerFailsAfterThreeTries()
+        {
+            var form = Ui.StartProgram();
+            System.Environment.SetEnvironmentVariable("SOLLAVEX_BT_DEVICES", "Nobody=127.0.0.1:1");
+            var device = form.BtManager.Scan().Single();
+            Assert.False(Ui.Get(() => form.ConnetDevice(device)));
+            Ui.Run(() =>
+            {
+                Assert.False(Ui.Field<ToolStripButton>(form, "toolStripButtonInrush").Enabled);
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void VersionCheckKeepsTheDeviceBrand()
+        {
+            var form = Ui.StartProgram();
+            Ui.Call(form, "VersionVerify", "ZENVOVAN,550,1,1.20,1.00,ZENVOVAN");
+            Assert.Equal("ZENVOVAN", form.DevBrand);
+            Ui.Run(form.Close);
+        }
+    }
+}

@@ -1,0 +1,74 @@
+using System.ComponentModel;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace sollavex.Tests
+{
+    /// <summary>
+    /// Form1's receive side: how the stream is cut into records and reply ends, and where each record type goes.
+    /// </summary>
+    public class ReceiveTests
+    {
+        [Fact]
+        public void RepliesAreSplitIntoRecordsAndDispatchedByType()
+        {
+            var form = Ui.StartProgram();
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var client = new TcpClient("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            var device = listener.AcceptTcpClient().GetStream();
+            form.GetType().GetField("_bluetoothStream", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(form, client.GetStream());
+            Ui.Field<BackgroundWorker>(form, "PacketReceiveWorker").RunWorkerAsync();
+
+            // One reply, cut in the middle of a record, then the end of the reply in a read of its own.
+            Send(device, "\"L\",0,\"/log/251201/093000/LOG_A\",\"\r\",\"L\",1,\"/log/2512");
+            Thread.Sleep(200);
+            Send(device, "02/140000/LOG_B\"");
+            Thread.Sleep(200);
+            Send(device, "\r\n");
+            Ui.WaitFor(() => Ui.Field<BindingList<Trend>>(form.TrendListDock, "_trends").Count == 2);
+            Assert.Equal(new[] { "/log/251201/093000/LOG_A", "/log/251202/140000/LOG_B" },
+                Ui.Field<BindingList<Trend>>(form.TrendListDock, "_trends").Select(t => t.Path));
+            Assert.True(Ui.Field<bool>(form, "_responce"));
+
+            // A clamp range list goes to the value dock's menu; a D record is read only while logging is on.
+            Send(device, "\"CT_RANGE\",\"5A\",\"50A\"\r\n\"D\",\"2025-12-01 09:30:00:000\"" + new string(',', 32) + "\r\n");
+            Ui.WaitFor(() => form.ValueDock.toolStripDropDownButton2.DropDownItems.Count == 2 && form.RxQue.Count == 0);
+            Assert.Empty(form.ValueDock.Values);
+
+            client.Close();
+            listener.Stop();
+            Ui.Run(form.Close);
+        }
+
+        private static void Send(NetworkStream stream, string text)
+        {
+            var bytes = Encoding.UTF8.GetBytes(text);
+            stream.Write(bytes, 0, bytes.Length);
+        }
+
+        [Fact]
+        public void AnOldInstrumentVersionClosesTheProgram()
+        {
+            var form = Ui.StartProgram();
+            var check = new Thread(() => Ui.Call(form, "VersionVerify", "Dalnelor,550,1,1.00,1.00,DALNELOR"));
+            check.Start();
+            Ui.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm"));
+            Ui.Run(() =>
+            {
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    box.BeginInvoke((MethodInvoker)box.Close);
+                }
+            });
+            Assert.True(check.Join(10000));
+            Ui.WaitFor(() => form.IsDisposed || !form.Visible);
+        }
+    }
+}
