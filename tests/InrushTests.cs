@@ -29,7 +29,7 @@ namespace sollavex.Tests
                 Assert.False(chart.ChartAreas[0].AxisX.ScaleView.Zoomable);
             });
 
-            var rows = Workbook.Export(dock, "ExportWorkerMethod", "Inrush");
+            var rows = Workbook.Export(dock, "toolStripButton2", "Inrush");
             Assert.Equal(new object[] { "DataTime", "Amps" }, rows[0]);
             Assert.Equal(201, rows.Count);
             Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d:\d{3}$", (string)rows[1][0]);

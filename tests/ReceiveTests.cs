@@ -59,14 +59,8 @@ namespace sollavex.Tests
             var form = Ui.StartProgram();
             var check = new Thread(() => Ui.Call(form, "VersionVerify", "Dalnelor,550,1,1.00,1.00,DALNELOR"));
             check.Start();
-            Ui.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm"));
-            Ui.Run(() =>
-            {
-                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    box.BeginInvoke((MethodInvoker)box.Close);
-                }
-            });
+            Assert.Equal("The firmware of the device is too old to be used with this program. Please update the firmware of the device.",
+                Ui.CloseMessageBox());
             Assert.True(check.Join(10000));
             Ui.WaitFor(() => form.IsDisposed || !form.Visible);
         }

@@ -67,15 +67,15 @@ namespace sollavex.Tests
                 Assert.Equal(50, Ui.Field<Chart>(dock, "chartEventRms").Series["SeriesRms"].Points.Count);
             });
 
-            var data = Workbook.Export(dock, "ExportDataWorkerMethod", "TrendData");
+            var data = Workbook.Export(dock, "toolStripButtonDataExport", "TrendData");
             Assert.Equal(31, data.Count);
             Assert.Equal(new object[] { "Seconds", "DataTime", "FreqM" }, data[0].Take(3));
             Assert.Equal(new object[] { 60.0, "2025-12-01 09:31:00" }, data[2].Take(2));
-            var events2 = Workbook.Export(dock, "ExportEventWorkerMethod", "TrendEvent");
+            var events2 = Workbook.Export(dock, "toolStripButtonEventExport", "TrendEvent");
             Assert.Equal(new object[] { 1.0, "2025-12-01 09:42:10:480", "Dip", "Out", "00:00:00:360" }, events2[2].Take(5));
             Assert.Equal(new object[] { "NONE", "NONE" }, events2[2].Skip(6));
-            Assert.Equal(257, Workbook.Export(dock, "ExportEventWaveWorkerMethod", "WAVE").Count);
-            Assert.Equal(51, Workbook.Export(dock, "ExportEventRmsWorkerMethod", "RMS").Count);
+            Assert.Equal(257, Workbook.Export(dock, "toolStripButton2", "WAVE").Count);
+            Assert.Equal(51, Workbook.Export(dock, "toolStripButton3", "RMS").Count);
             Device.Close(form);
         }
     }

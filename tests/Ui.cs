@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -39,6 +41,14 @@ namespace sollavex.Tests
             _host.Invoke(action);
         }
 
+        /// <summary>
+        /// Hands the action to the UI thread without waiting, for what opens a modal window.
+        /// </summary>
+        public static void Post(Action action)
+        {
+            _host.BeginInvoke(action);
+        }
+
         public static T Get<T>(Func<T> func)
         {
             return (T)_host.Invoke(func);
@@ -68,6 +78,47 @@ namespace sollavex.Tests
                 Program.main.Show();
             });
             return Program.main;
+        }
+
+        /// <summary>
+        /// Answers the open Save As dialog with the path, as a user types it and presses Save.
+        /// </summary>
+        public static void SaveAs(string path)
+        {
+            WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == "Save As"));
+            Run(() =>
+            {
+                var controls = Descendants(Application.OpenForms.Cast<Form>().First(f => f.Text == "Save As")).ToList();
+                controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Closes the open message box and returns its text.
+        /// </summary>
+        public static string CloseMessageBox()
+        {
+            Func<Form> box = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+            WaitFor(() => box() != null);
+            return Get(() =>
+            {
+                var open = box();
+                open.BeginInvoke((MethodInvoker)open.Close);
+                return Field<string>(open, "msgbox_text");
+            });
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (var grandChild in Descendants(child))
+                {
+                    yield return grandChild;
+                }
+            }
         }
 
         public static T Field<T>(object owner, string name)

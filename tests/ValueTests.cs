@@ -24,7 +24,7 @@ namespace sollavex.Tests
                 Assert.Equal("Volt RMS", grid.Columns["VoltageRms"].HeaderText);
             });
 
-            var rows = Workbook.Export(dock, "ExportWorkerMethod", "Measurement");
+            var rows = Workbook.Export(dock, "toolStripButton1", "Measurement");
             Assert.Equal("VoltRMS", rows[0][1]);
             Assert.Equal(dock.Values.Count + 1, rows.Count);
             Assert.Equal(dock.Values[0].VoltageRms, rows[1][1]);
@@ -40,6 +40,8 @@ namespace sollavex.Tests
                     "SENSe:VOLTage:RANGe RANGE_400V\r\n", "SENSe:CURRent:CT:RANGe 2\r\n" }, sent.Skip(2));
                 Assert.Empty(dock.Values);
             });
+            Ui.Post(() => Ui.Field<ToolStripButton>(dock, "toolStripButton1").PerformClick());
+            Assert.Equal("There is no data.", Ui.CloseMessageBox());
             Device.Close(form);
         }
     }

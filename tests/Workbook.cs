@@ -1,22 +1,24 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 
 namespace sollavex.Tests
 {
     /// <summary>
-    /// Runs a dock's own export worker into a temporary workbook, as the wait window does after the save dialog, and
-    /// reads the sheet back.
+    /// Exports through a dock's export button and the save dialog, as a user does, and reads the sheet back.
     /// </summary>
     internal static class Workbook
     {
-        public static List<List<object>> Export(object dock, string worker, string sheet)
+        public static List<List<object>> Export(object dock, string button, string sheet)
         {
             var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xls");
-            dock.GetType().GetField("_savePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .SetValue(dock, path);
-            Ui.Call(dock, worker, null, new WaitWindowEventArgs(null, new List<object>()));
+            Ui.Post(() => Ui.Field<ToolStripItem>(dock, button).PerformClick());
+            Ui.SaveAs(path);
+            Ui.WaitFor(() => File.Exists(path));
+            Ui.WaitFor(() => !Application.OpenForms.OfType<WaitWindowGui>().Any());
             return Read(path, sheet);
         }
 
