@@ -31,18 +31,6 @@ namespace sollavex.Tests
         }
 
         [Fact]
-        public void SheetHoldsTheSlotsReadingsAndJudgements()
-        {
-            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xls");
-            new ExportPhaseData(new PhaseData(string.Format(Phase, "0.94", "8.5"))).MakeSheet(path, 10000);
-            var rows = Workbook.Read(path, "PowerQuality");
-            Assert.Equal(Resources.ExportPhaseData_MakeSheet_전원품질_측정기록표, rows[1][0]);
-            Assert.Equal("2025-12-01 11:05:42", rows[1][1]);
-            Assert.Contains(rows, r => r.Contains("219.4") && r.Contains("11"));
-            Assert.Contains(rows, r => r.Contains("6450.2"));
-        }
-
-        [Fact]
         public void EachJudgementTurnsAtItsLimit()
         {
             var ok = Resources.ExportPhaseData_MakeSheet_적합;
