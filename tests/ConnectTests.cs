@@ -22,8 +22,15 @@ namespace sollavex.Tests
                 var sent = form.DebugDock.listBox1.Items.Cast<string>().ToList();
                 Assert.Matches(@"^\d\d:\d\d:\d\d:\d\d\d > \*IDN\?", sent[0]);
                 Assert.Contains("SENSe:CURRent:CT:RANGe:LIST?", sent[1]);
+                form.ConnectDock.Show();
+                Assert.Equal("Disconnect", form.ConnectDock.buttonConnect.Text);
             });
-            Device.Close(form);
+
+            // Disconnect ends both workers and the link.
+            Ui.Post(form.ConnectDock.buttonConnect.PerformClick);
+            Ui.WaitFor(() => form.ConnectDock.buttonConnect.Text == "Connect"
+                && !Ui.Field<System.ComponentModel.BackgroundWorker>(form, "PacketReceiveWorker").IsBusy);
+            Ui.Run(form.Close);
         }
 
         [Fact]

@@ -71,17 +71,12 @@ namespace sollavex.Tests
         }
 
         /// <summary>
-        /// Disconnect in the connect dock, then close the program, so the stand-in takes the next test's connection.
+        /// Closes the program once it is idle; the stand-in serves the next test on a connection of its own.
         /// </summary>
         public static void Close(Form1 form)
         {
             WaitIdle(form);
-            Ui.Run(() =>
-            {
-                form.ConnectDock.Show();
-                form.ConnectDock.buttonConnect.PerformClick();
-                form.Close();
-            });
+            Ui.Run(form.Close);
         }
     }
 }
