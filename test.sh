@@ -6,7 +6,7 @@ cd "$(dirname "$0")"
 if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || [ ! -d /usr/lib/mono/gac/System.Windows.Forms ]; then
     apt-get update
     DEBIAN_FRONTEND=noninteractive apt-get install -y mono-runtime mono-devel libmono-system-windows-forms4.0-cil \
-        libgdiplus xvfb xauth
+        libgdiplus fonts-dejavu-core xvfb xauth
 fi
 dotnet build stubs/Instrument/Instrument.csproj
 dotnet build tests/sollavex.Tests.csproj
