@@ -117,6 +117,11 @@ namespace InTheHand.Net.Sockets
         {
             if (_tcp != null)
             {
+                // Ends a read that another thread is blocked in, as the end of the radio link does.
+                if (_tcp.Connected)
+                {
+                    _tcp.Client.Shutdown(SocketShutdown.Both);
+                }
                 _tcp.Close();
                 _tcp = null;
             }

@@ -68,6 +68,9 @@ namespace sollavex.Tests
             Ui.Run(() =>
             {
                 Assert.Equal(DockState.DockLeft, form.ConnectDock.DockState);
+                form.DebugDock.Show();
+                Assert.Equal(DockState.DockBottom, form.DebugDock.DockState);
+                Assert.True(form.DebugDock.Visible);
                 form.Close();
             });
         }

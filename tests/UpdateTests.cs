@@ -16,7 +16,7 @@ namespace sollavex.Tests
         /// Answers the update URL on this machine: the test points the web proxy at a local listener that serves the
         /// update file, and returns the path that was asked for.
         /// </summary>
-        private static string StartWithUpdateFile(string version, Func<bool> shown)
+        private static string StartWithUpdateFile(string version, bool offered)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -26,7 +26,11 @@ namespace sollavex.Tests
                 using (var client = listener.AcceptTcpClient())
                 using (var stream = client.GetStream())
                 {
-                    asked = new StreamReader(stream).ReadLine();
+                    var request = new StreamReader(stream);
+                    asked = request.ReadLine();
+                    while (request.ReadLine() != "")
+                    {
+                    }
                     var body = "<?xml version=\"1.0\"?><item><version>" + version + "</version><url>http://127.0.0.1/download</url></item>";
                     var reply = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Type: text/xml\r\nContent-Length: " + body.Length + "\r\n\r\n" + body);
                     stream.Write(reply, 0, reply.Length);
@@ -38,8 +42,15 @@ namespace sollavex.Tests
             {
                 var form = Ui.StartProgram();
                 Assert.True(server.Join(20000));
-                Thread.Sleep(1000);
-                Assert.True(Ui.Get(shown));
+                if (offered)
+                {
+                    Ui.WaitFor(Offered);
+                }
+                else
+                {
+                    Thread.Sleep(2000);
+                    Assert.False(Ui.Get(Offered));
+                }
                 Ui.Run(() =>
                 {
                     foreach (var open in Application.OpenForms.OfType<Form>().Where(f => f.Text == "Update Available").ToList())
@@ -66,8 +77,8 @@ namespace sollavex.Tests
         public void NewerVersionIsOfferedAndAnOlderOneIsNot()
         {
             Assert.Equal("GET http://updates.example/app/analyzer/update_info.xml HTTP/1.1",
-                StartWithUpdateFile("99.0.0.0", Offered));
-            StartWithUpdateFile("0.9.0.0", () => !Offered());
+                StartWithUpdateFile("99.0.0.0", true));
+            StartWithUpdateFile("0.9.0.0", false);
         }
     }
 }
