@@ -35,6 +35,19 @@ namespace sollavex
                 }
             }
             control.ResumeLayout(true);
+            // Columns sized by their cells are fitted to the rows that came while drawing was held back.
+            var grid = control as DataGridView;
+            if (grid != null)
+            {
+                foreach (DataGridViewColumn column in grid.Columns)
+                {
+                    if (column.AutoSizeMode == DataGridViewAutoSizeColumnMode.AllCells
+                        || column.AutoSizeMode == DataGridViewAutoSizeColumnMode.AllCellsExceptHeader)
+                    {
+                        grid.AutoResizeColumn(column.Index, column.AutoSizeMode);
+                    }
+                }
+            }
             control.Refresh();
         }
     }
