@@ -201,6 +201,8 @@ namespace sollavex
          sb.Append("THD\t: ");
          sb.Append(vStr[k++]);
          sb.Append("\r\n");
+         // CF is not shown.
+         k++;
          sb.Append("Pk High\t: ");
          sb.Append(vStr[k++]);
          sb.Append("\r\n");
@@ -222,6 +224,8 @@ namespace sollavex
          sb.Append("THD\t: ");
          sb.Append(vStr[k++]);
          sb.Append("\r\n");
+         // CF is not shown.
+         k++;
          sb.Append("Pk High\t: ");
          sb.Append(vStr[k++]);
          sb.Append("\r\n");

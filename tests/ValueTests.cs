@@ -14,6 +14,14 @@ namespace sollavex.Tests
             Ui.Click(form, "toolStripButton1");
             Ui.Click(dock, "toolStripButton2");
             Ui.WaitFor(() => dock.Values.Count >= 2);
+            // The text box shows the peaks of the record the grid shows last.
+            Ui.WaitFor(() =>
+            {
+                var last = dock.Values.Last();
+                var text = Ui.Field<TextBox>(dock, "textBox1").Text;
+                return text.Contains("Pk High\t: " + last.VoltagePkHigh + "\r\nPk Low\t: " + last.VoltagePkLow + "\r\n\r\nCurrent")
+                    && text.Contains("Pk High\t: " + last.CurrentPkHigh + "\r\nPk Low\t: " + last.CurrentPkLow + "\r\n\r\nPower");
+            }, 5);
             Ui.Click(dock, "toolStripButton2");
             Device.WaitIdle(form);
             Ui.Run(() =>
