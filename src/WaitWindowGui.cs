@@ -76,7 +76,7 @@ namespace sollavex
                 try
                 {
                     // EndInvoke rethrows any exception from the worker, and it is kept in Error.
-                    // Result and Error are set before Close so the caller can read them
+                    // Result and Error are set before the window closes so the caller can read them
                     // afterwards.
                     Result = ((FunctionInvoker<object>)results.AsyncState).EndInvoke(results);
                 }
@@ -84,7 +84,9 @@ namespace sollavex
                 {
                     Error = ex;
                 }
-                Close();
+                // Ends the modal loop as Close does, and also while another window's modal loop has disabled this one,
+                // where Close is ignored.
+                DialogResult = DialogResult.OK;
             }
         }
 

@@ -48,6 +48,18 @@ namespace sollavex.Tests
         }
 
         [Fact]
+        public void AnOldInstrumentVersionClosesTheProgram()
+        {
+            var form = Device.Start("old-version-replies.txt");
+            // The message can be answered once the transfers shown over it are done.
+            Ui.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")
+                && form.TxQue.Count == 0 && !Application.OpenForms.OfType<WaitWindowGui>().Any());
+            Assert.Equal("The firmware of the device is too old to be used with this program. Please update the firmware of the device.",
+                Ui.CloseMessageBox());
+            Ui.WaitFor(() => form.IsDisposed);
+        }
+
+        [Fact]
         public void VersionCheckKeepsTheDeviceBrand()
         {
             var form = Ui.StartProgram();

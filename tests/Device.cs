@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.IO;
@@ -14,43 +15,51 @@ namespace sollavex.Tests
     /// </summary>
     internal static class Device
     {
-        private static Process _instrument;
+        private static readonly Dictionary<string, int> Ports = new Dictionary<string, int>();
 
-        public static int Port { get; private set; }
-
-        private static void StartInstrument()
+        private static int StartInstrument(string replies)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             var folder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            _instrument = Process.Start(new ProcessStartInfo("mono",
-                "\"" + Path.Combine(folder, "Instrument.exe") + "\" \"" + Path.Combine(folder, "replies.txt") + "\" " + Port)
+            var instrument = Process.Start(new ProcessStartInfo("mono",
+                "\"" + Path.Combine(folder, "Instrument.exe") + "\" \"" + Path.Combine(folder, replies) + "\" " + port)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             });
-            _instrument.OutputDataReceived += (s, e) => { };
-            _instrument.BeginOutputReadLine();
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => _instrument.Kill();
+            instrument.OutputDataReceived += (s, e) => { };
+            instrument.BeginOutputReadLine();
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => instrument.Kill();
+            return port;
         }
 
         /// <summary>
-        /// Starts the program, then Search, pick the device, Connect; returns once the clamp ranges are in.
+        /// Starts the program, then Search, pick the instrument that answers from the replies file, Connect.
         /// </summary>
-        public static Form1 Connect()
+        public static Form1 Start(string replies)
         {
-            if (_instrument == null)
+            if (!Ports.ContainsKey(replies))
             {
-                StartInstrument();
+                Ports[replies] = StartInstrument(replies);
             }
-            Environment.SetEnvironmentVariable("SOLLAVEX_BT_DEVICES", "DALNELOR 550=127.0.0.1:" + Port);
+            Environment.SetEnvironmentVariable("SOLLAVEX_BT_DEVICES", "DALNELOR 550=127.0.0.1:" + Ports[replies]);
             var form = Ui.StartProgram();
             var dock = form.ConnectDock;
             Ui.Click(dock, "buttonSearch");
             Ui.Run(() => dock.listBoxDevices.SelectedIndex = 0);
             Ui.Click(dock, "buttonConnect");
+            return form;
+        }
+
+        /// <summary>
+        /// Connects to the instrument with the sample replies; returns once the clamp ranges are in.
+        /// </summary>
+        public static Form1 Connect()
+        {
+            var form = Start("replies.txt");
             Ui.WaitFor(() => form.ValueDock.toolStripDropDownButton2.DropDownItems.Count == 4);
             WaitIdle(form);
             return form;

@@ -52,17 +52,5 @@ namespace sollavex.Tests
             var bytes = Encoding.UTF8.GetBytes(text);
             stream.Write(bytes, 0, bytes.Length);
         }
-
-        [Fact]
-        public void AnOldInstrumentVersionClosesTheProgram()
-        {
-            var form = Ui.StartProgram();
-            var check = new Thread(() => Ui.Call(form, "VersionVerify", "Dalnelor,550,1,1.00,1.00,DALNELOR"));
-            check.Start();
-            Assert.Equal("The firmware of the device is too old to be used with this program. Please update the firmware of the device.",
-                Ui.CloseMessageBox());
-            Assert.True(check.Join(10000));
-            Ui.WaitFor(() => form.IsDisposed || !form.Visible);
-        }
     }
 }
