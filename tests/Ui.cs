@@ -95,16 +95,16 @@ namespace sollavex.Tests
         }
 
         /// <summary>
-        /// Closes the open message box and returns its text.
+        /// Presses the open message box's first button, as a user does, and returns its text.
         /// </summary>
         public static string CloseMessageBox()
         {
             Func<Form> box = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-            WaitFor(() => box() != null);
+            WaitFor(() => box() != null && Field<bool>(box(), "buttons_placed"));
             return Get(() =>
             {
                 var open = box();
-                open.BeginInvoke((MethodInvoker)open.Close);
+                open.BeginInvoke((MethodInvoker)Field<Button[]>(open, "buttons")[0].PerformClick);
                 return Field<string>(open, "msgbox_text");
             });
         }
