@@ -51,9 +51,9 @@ namespace sollavex.Tests
         public void AnOldInstrumentVersionClosesTheProgram()
         {
             var form = Device.Start("old-version-replies.txt");
-            // The message can be answered once the transfers shown over it are done.
-            Ui.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")
-                && form.TxQue.Count == 0 && !Application.OpenForms.OfType<WaitWindowGui>().Any());
+            Ui.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm"));
+            // The message can be answered once the transfers shown over it are done; its identity record is still held.
+            Device.WaitIdle(form, false);
             Assert.Equal("The firmware of the device is too old to be used with this program. Please update the firmware of the device.",
                 Ui.CloseMessageBox());
             Ui.WaitFor(() => form.IsDisposed);

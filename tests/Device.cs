@@ -11,7 +11,7 @@ using System.Windows.Forms;
 namespace sollavex.Tests
 {
     /// <summary>
-    /// Starts the instrument stand-in with the sample replies, and connects the program to it as a user does.
+    /// Starts an instrument stand-in for each replies file, and connects the program to it as a user does.
     /// </summary>
     internal static class Device
     {
@@ -66,15 +66,16 @@ namespace sollavex.Tests
         }
 
         /// <summary>
-        /// Waits until every queued command is sent and answered, and the receive side has handed on every record. The
-        /// wait window of the last command opens just after its reply may have come, so the check is made twice.
+        /// Waits until every queued command is sent and answered, and, with handedOn, the receive side has handed on
+        /// every record (without it, a record may still be held, as by a message box its handling shows). The wait
+        /// window of the last command opens just after its reply may have come, so the check is made twice.
         /// </summary>
-        public static void WaitIdle(Form1 form)
+        public static void WaitIdle(Form1 form, bool handedOn = true)
         {
             for (var i = 0; i < 2; i++)
             {
-                Ui.WaitFor(() => form.TxQue.Count == 0 && form.RxQue.Count == 0 && Ui.Field<bool>(form, "_responce")
-                    && !Application.OpenForms.OfType<WaitWindowGui>().Any());
+                Ui.WaitFor(() => form.TxQue.Count == 0 && (!handedOn || form.RxQue.Count == 0)
+                    && Ui.Field<bool>(form, "_responce") && !Application.OpenForms.OfType<WaitWindowGui>().Any());
                 System.Threading.Thread.Sleep(500);
             }
         }
