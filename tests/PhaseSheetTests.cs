@@ -19,7 +19,8 @@ namespace sollavex.Tests
         private static string[] Judgements(string powerFactor, string imbalance, float capacity)
         {
             var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xls");
-            new ExportPhaseData(new PhaseData(string.Format(Phase, powerFactor, imbalance))).MakeSheet(path, capacity);
+            // The sheet is a form: made on the UI thread, as the snapshot slot's menu makes it.
+            Ui.Run(() => new ExportPhaseData(new PhaseData(string.Format(Phase, powerFactor, imbalance))).MakeSheet(path, capacity));
             var rows = Workbook.Read(path, "PowerQuality");
             return new[]
             {
