@@ -189,6 +189,7 @@ namespace sollavex
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
+            dockPanel.Skin = dockPanelSkin1;
             dockPanel.ActiveContentChanged += dockPanel_ActiveContentChanged;
             // 
             // PacketProcWorker

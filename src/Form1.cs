@@ -285,7 +285,8 @@ namespace sollavex
                         WaitWindow.Show(WorkerMethod, (string)null);
                     });
 
-                    while (_responce == false)
+                    // Disconnecting cancels the wait, so a device that never answers does not hold the link.
+                    while (_responce == false && !PacketTransmitWorker.CancellationPending)
                         Thread.Sleep(10);
                     
                     Invoke((MethodInvoker)delegate
@@ -317,14 +318,13 @@ namespace sollavex
                     if (rxList[i] == "\n" || rxList[i] == "\r\n")
                     {
                         _txTime = DateTime.Now;
-                        RxQue.Add("");
+                        lock (RxQue) RxQue.Add("");
                         _responce = true;
-                        break;
                     }
                     else
                     {
                         if (rxList[i] != ",\"\r\"," && rxList[i] != "")
-                            RxQue.Add(rxList[i]);
+                            lock (RxQue) RxQue.Add(rxList[i]);
                     }
                 }
                 sb = new StringBuilder(rxList[rxList.Length - 1]);
@@ -398,7 +398,7 @@ namespace sollavex
             toolStripButton2.Enabled = false;
 
             AutoUpdater.OpenDownloadPage = true;
-            AutoUpdater.Start("http://updates.example/app/analyzer/update_info.xml");
+            AutoUpdater.Start("https://updates.example/app/analyzer/update_info.xml");
         }
 
         void VersionVerify(string versionStr)
@@ -459,22 +459,22 @@ namespace sollavex
                     }
                     else if (RxQue[0].IndexOf("\"T\",") == 0)
                     {
-                        (lastTxPacketTag as TrendDock).TrendDataAdd(RxQue[0]);
+                        (lastTxPacketTag as TrendDock)?.TrendDataAdd(RxQue[0]);
                         lastResult = 2;
                     }
                     else if (RxQue[0].IndexOf("\"R\",") == 0)
                     {
-                        (lastTxPacketTag as TrendDock).TrendEventRmsDataAdd(RxQue[0]);
+                        (lastTxPacketTag as TrendDock)?.TrendEventRmsDataAdd(RxQue[0]);
                         lastResult = 7;
                     }
                     else if (RxQue[0].IndexOf("\"W\",") == 0)
                     {
-                        (lastTxPacketTag as TrendDock).TrendEventWaveDataAdd(RxQue[0]);
+                        (lastTxPacketTag as TrendDock)?.TrendEventWaveDataAdd(RxQue[0]);
                         lastResult = 8;
                     }
                     else if (RxQue[0].IndexOf("\"E\",") == 0)
                     {
-                        (lastTxPacketTag as TrendDock).TrendEventAdd(RxQue[0]);
+                        (lastTxPacketTag as TrendDock)?.TrendEventAdd(RxQue[0]);
                         lastResult = 6;
                     }
                     else if (RxQue[0].IndexOf("\"S\",") == 0)
@@ -509,7 +509,7 @@ namespace sollavex
                     {
                         if (lastResult == 2)
                         {
-                            (lastTxPacketTag as TrendDock).TrendDataAdd("");
+                            (lastTxPacketTag as TrendDock)?.TrendDataAdd("");
                         }
                         if (lastResult == 3)
                         {
@@ -539,7 +539,7 @@ namespace sollavex
                         }
                     }
 
-                    RxQue.RemoveAt(0);
+                    lock (RxQue) RxQue.RemoveAt(0);
                 }
                 else
                 {

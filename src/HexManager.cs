@@ -131,9 +131,10 @@ namespace sollavex
             }
             sr.Close();
             ByteArrayToFile("test.dat", tmpBuff);
-            // Rounds down to a multiple of 4, e.g. 0x9D000006 becomes 0x9D000004.
+            // Rounds the start down and the end up to a multiple of 4, e.g. 0x9D000006 becomes 0x9D000004 and 0x9D000005
+            // becomes 0x9D000008.
             firstAddress -= firstAddress%4;
-            lastAddress += lastAddress%4;
+            lastAddress += (4 - lastAddress%4)%4;
             progLen = lastAddress - firstAddress;
             startAddress = firstAddress;
             var tmpBuff2 = new byte[0x500000];

@@ -488,9 +488,10 @@ namespace sollavex
             }
             catch (Exception exc)
             {
-                // Any failure ends the export with only a console message, and a result is still
-                // set below.
+                // Any failure ends the export with a console message and a message to the user, and a
+                // result is still set below.
                 Console.WriteLine(exc);
+                this.Invoke(new MethodInvoker(() => MessageBox.Show(exc.Message)));
             }
 
             if (e.Arguments.Count > 0)

@@ -114,7 +114,10 @@ namespace sollavex {
             Font f = new Font(new FontFamily("Segoe UI"), 18, FontStyle.Regular, GraphicsUnit.Pixel);
             PointF p = new PointF(65, 58);
             g.DrawString("No. " + ((int)pb.Tag + 1).ToString("00") + " Blank", f, brush, p);
+            g.Dispose(); brush.Dispose(); f.Dispose();
+            var replaced = pb.Image;
             pb.Image = img;
+            replaced?.Dispose();
             pb.Update();
         }
 
@@ -140,9 +143,8 @@ namespace sollavex {
                         BlankImg(_pboxs[i]);
                     }));
                 } else if(_bmpsData[i].Count == 4734) {
-                    using(var ms = new MemoryStream(_bmpsData[i].ToArray())) {
-                        _bmp = new Bitmap(ms);
-                    }
+                    // The stream stays open for the bitmap's lifetime, as GDI+ reads from it when drawing and saving.
+                    _bmp = new Bitmap(new MemoryStream(_bmpsData[i].ToArray()));
 
                     Invoke(new MethodInvoker(() =>
                     {
@@ -295,6 +297,7 @@ namespace sollavex {
             if(saveFileDialog1.ShowDialog() == DialogResult.OK) {
                 dstBitmap.Save(saveFileDialog1.FileName, ImageFormat.Png);
             }
+            srcPict.Dispose(); dstBitmap.Dispose(); saveFileDialog1.Dispose();
         }
 
         /// <summary>

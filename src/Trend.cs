@@ -20,9 +20,8 @@ namespace sollavex {
                     Time = DateTime.ParseExact(match.Groups[1].Value, "yyMMdd/HHmmss", CultureInfo.InvariantCulture);
                 }
                 catch(FormatException) {
-                    // When the timestamp does not parse, the constructor returns early and Path,
-                    // Data and Event stay null.
-                    return;
+                    // When the timestamp does not parse, Time keeps its default and the log is
+                    // still kept.
                 }
             }
 
@@ -69,12 +68,12 @@ namespace sollavex {
             var dataTable = new DataTable();
 
             foreach(PropertyInfo info in typeof(T).GetProperties()) {
-                dataTable.Columns.Add(new DataColumn(info.Name, info.PropertyType));
+                dataTable.Columns.Add(new DataColumn(info.Name, Nullable.GetUnderlyingType(info.PropertyType) ?? info.PropertyType));
             }
             foreach(T t in list) {
                 DataRow row = dataTable.NewRow();
                 foreach(PropertyInfo info in typeof(T).GetProperties()) {
-                    row[info.Name] = info.GetValue(t, null);
+                    row[info.Name] = info.GetValue(t, null) ?? DBNull.Value;
                 }
                 dataTable.Rows.Add(row);
             }

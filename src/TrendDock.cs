@@ -754,8 +754,8 @@ namespace sollavex
                 Invoke(new MethodInvoker(() =>
                 {
                     dataGridViewSpreadsheet.ResumeDrawing();
+                    TrendVaChart();
                 }));
-                TrendVaChart();
                 return;
             }
 
@@ -982,9 +982,10 @@ namespace sollavex
             }
             catch (Exception ex)
             {
-                // Any failure is only written to the console. Rows inserted before the failure
-                // stay in the file.
+                // Any failure is written to the console and shown to the user. Rows inserted before
+                // the failure stay in the file.
                 Console.WriteLine(ex);
+                Invoke(new MethodInvoker(() => MessageBox.Show(ex.Message)));
             }
 
             // The result is the first argument if one was given, otherwise a fixed string. The
@@ -1082,8 +1083,8 @@ namespace sollavex
                     // An empty line ends the event list. Drawing resumes and the charts are
                     // rebuilt.
                     dataGridViewEvent.ResumeDrawing();
+                    TrendVaChart();
                 }));
-                TrendVaChart();
                 return;
             }
 
@@ -1224,6 +1225,7 @@ namespace sollavex
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
+                Invoke(new MethodInvoker(() => MessageBox.Show(ex.Message)));
             }
 
             if (e.Arguments.Count > 0)
@@ -1517,6 +1519,7 @@ namespace sollavex
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
+                Invoke(new MethodInvoker(() => MessageBox.Show(ex.Message)));
             }
 
             if (e.Arguments.Count > 0)
@@ -1791,6 +1794,7 @@ namespace sollavex
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
+                Invoke(new MethodInvoker(() => MessageBox.Show(ex.Message)));
             }
 
             if (e.Arguments.Count > 0)
@@ -1846,7 +1850,7 @@ namespace sollavex
         private DataGridView dataGridViewEventRmsData;
 
         /// <summary>
-        /// Disposes designer components before the base dock.
+        /// Disposes designer components and the tooltip before the base dock.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -1854,6 +1858,8 @@ namespace sollavex
             {
                 components.Dispose();
             }
+            if (disposing)
+                _myToolTip.Dispose();
             base.Dispose(disposing);
         }
 
@@ -2451,7 +2457,7 @@ namespace sollavex
             seriesVa.Color = Color.FromArgb(248, 151, 38);
             seriesVa.Name = "SeriesVa";
             seriesVa.XValueType = ChartValueType.DateTime;
-            seriesVa.YValuesPerPoint = 2;
+            seriesVa.YValuesPerPoint = 1;
             seriesVa.YValueType = ChartValueType.Single;
             seriesVarMinMax.ChartArea = "ChartAreaVolt";
             seriesVarMinMax.ChartType = SeriesChartType.Range;

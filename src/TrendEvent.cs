@@ -74,9 +74,8 @@ namespace sollavex
             }
             catch (FormatException)
             {
-                // Returning here skips creating Wave and Rms, so they stay null and both DataAdd
-                // methods would throw.
-                return;
+                // The fields after the malformed one keep their defaults; Wave and Rms are still
+                // created below.
             }
 
             Rms = new BindingList<TrendEventRms>();

@@ -124,7 +124,7 @@ namespace sollavex
          {
             item.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
             item.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            if (item.DataPropertyName == Resources.ValueDock_InitializeDataGrid_Time)
+            if (item.DataPropertyName == "Time")
             {
                item.Width = 140;
             }else if (item.DataPropertyName == "PowerReactive")
@@ -373,9 +373,13 @@ namespace sollavex
       private void ExportWorkerMethod(object sender, WaitWindowEventArgs e)
       {
 
+         // The records are copied on the UI thread, where logging adds rows, so rows that arrive during the export
+         // do not disturb it.
+         List<MeasVal> values = null;
          Invoke(new MethodInvoker(() =>
          {
             if (sender is WaitWindowGui gui) gui.SetProgress(0, 100);
+            values = new List<MeasVal>(_values);
          }));
          
          try
@@ -416,7 +420,7 @@ namespace sollavex
 
             cmd.ExecuteNonQuery();
             var i = 0;
-            foreach (var v in _values)
+            foreach (var v in values)
             {
                cmd = new OleDbCommand(
                   "INSERT INTO Measurement VALUES(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)",
@@ -451,7 +455,7 @@ namespace sollavex
                      // Integer percentage of rows done before this one. With 50 rows, row 25
                      // reports 50 and the last row reports 98, so 100 is never set inside the
                      // loop.
-                     gui.SetProgress(Convert.ToInt32(iit * 100 / _values.Count), 100);
+                     gui.SetProgress(Convert.ToInt32(iit * 100 / values.Count), 100);
                   }
                }));
                
@@ -461,9 +465,10 @@ namespace sollavex
          }
          catch (Exception ex)
          {
-            // Failures go only to the console. The user sees no message, and the result below is
-            // still set.
+            // A failure is written to the console and shown to the user. The result below is still
+            // set.
             Console.WriteLine(ex);
+            Invoke(new MethodInvoker(() => MessageBox.Show(ex.Message)));
          }
 
          if (e.Arguments.Count > 0)

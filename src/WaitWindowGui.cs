@@ -110,9 +110,7 @@ namespace sollavex
                 {
                     // Each change in val restarts a 3 s countdown, so the close button appears
                     // only when progress stalls for that long.
-                    timer1.Stop();
-                    timer1.Interval = 3000;
-                    timer1.Start();
+                    Invoke((MethodInvoker)delegate { timer1.Stop(); timer1.Interval = 3000; timer1.Start(); });
                     procVal = val;
                 }
                 var timeOfWorking = DateTime.Now.Subtract(startTime).TotalMilliseconds;

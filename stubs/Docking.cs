@@ -27,6 +27,9 @@ namespace WeifenLuo.WinFormsUI.Docking
 
         public event EventHandler ActiveContentChanged;
 
+        // Kept for the designer's fonts and colours; the tabs here are drawn in the system's style.
+        public DockPanelSkin Skin { get; set; }
+
         public DockPanel()
         {
             Controls.Add(_documents);

@@ -1,4 +1,7 @@
+using System.ComponentModel;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
@@ -30,6 +33,33 @@ namespace sollavex.Tests
             Ui.Post(form.ConnectDock.buttonConnect.PerformClick);
             Ui.WaitFor(() => form.ConnectDock.buttonConnect.Text == "Connect"
                 && !Ui.Field<System.ComponentModel.BackgroundWorker>(form, "PacketReceiveWorker").IsBusy);
+            Ui.Run(form.Close);
+        }
+
+        [Fact]
+        public void DisconnectEndsTheWaitForACommandTheDeviceNeverAnswers()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            System.Environment.SetEnvironmentVariable("SOLLAVEX_BT_DEVICES", "Mute=127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
+            var form = Ui.StartProgram();
+            var dock = form.ConnectDock;
+            Ui.Click(dock, "buttonSearch");
+            Ui.Run(() => dock.listBoxDevices.SelectedIndex = 0);
+            Ui.Click(dock, "buttonConnect");
+            var device = listener.AcceptTcpClient();
+            // The identity query is never answered: the user closes its wait window with the button it shows after a
+            // while, then disconnects.
+            Ui.WaitFor(() => Application.OpenForms.OfType<WaitWindowGui>().Any(w => Ui.Field<Button>(w, "button1").Visible));
+            var wait = Ui.Get(() => Application.OpenForms.OfType<WaitWindowGui>().Single());
+            Ui.Run(Ui.Field<Button>(wait, "button1").PerformClick);
+            // Its modal loop has ended once the window is disposed.
+            Ui.WaitFor(() => wait.IsDisposed);
+            Ui.Click(form, "toolStripConnect");
+            Ui.Post(dock.buttonConnect.PerformClick);
+            Ui.WaitFor(() => dock.buttonConnect.Text == "Connect" && !Ui.Field<BackgroundWorker>(form, "PacketTransmitWorker").IsBusy);
+            device.Close();
+            listener.Stop();
             Ui.Run(form.Close);
         }
 

@@ -50,6 +50,9 @@ namespace sollavex.Tests
             Assert.Equal(0x0D03, new HexManager().VerifyFlash(out start, out length, path));
             Assert.Equal(0x9D000000u, start);
             Assert.Equal(4u, length);
+            // An image that ends off a word boundary is padded up to the next one.
+            new HexManager().VerifyFlash(out start, out length, WriteFile(":020000041D00DD\n:050000000102030405EE\n"));
+            Assert.Equal(8u, length);
 
             Assert.Equal(new byte[]
             {

@@ -34,6 +34,10 @@ namespace sollavex.Tests
             Assert.Equal(201, rows.Count);
             Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d:\d{3}$", (string)rows[1][0]);
             Assert.IsType<double>(rows[1][1]);
+            // An export that can't be written says so.
+            Ui.Post(() => Ui.Field<ToolStripItem>(dock, "toolStripButton2").PerformClick());
+            Ui.SaveAs("/proc/Inrush.xls");
+            Assert.Contains("/proc/Inrush.xls", Ui.CloseMessageBox());
             Device.Close(form);
         }
     }

@@ -42,6 +42,20 @@ namespace sollavex.Tests
             Ui.WaitFor(() => form.ValueDock.toolStripDropDownButton2.DropDownItems.Count == 2 && form.RxQue.Count == 0);
             Assert.Empty(form.ValueDock.Values);
 
+            // A read that holds the end of a reply and whole records after it loses none of them.
+            Send(device, "\r\n\"CT_RANGE\",\"600A\"\r\n");
+            Ui.WaitFor(() => form.ValueDock.toolStripDropDownButton2.DropDownItems.Count == 3);
+            // Trend records with no trend dock waiting for them are passed over, and the records after them still read.
+            Send(device, "\"T\",-1,\"CNT\",1\r\n\"CT_RANGE\",\"700A\"\r\n");
+            Ui.WaitFor(() => form.ValueDock.toolStripDropDownButton2.DropDownItems.Count == 4);
+
+            // A long stream of records, read while earlier ones are handed on, keeps every one of them.
+            for (var i = 0; i < 100; i++)
+            {
+                Send(device, string.Concat(Enumerable.Repeat("\"D\",0,\"\r\",", 500)) + "\"L\",2,\"/log/251203/100000/LOG_C\"\r\n");
+            }
+            Ui.WaitFor(() => Ui.Field<BindingList<Trend>>(form.TrendListDock, "_trends").Count == 102);
+
             client.Close();
             listener.Stop();
             Ui.Run(form.Close);

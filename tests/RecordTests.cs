@@ -112,8 +112,10 @@ namespace sollavex.Tests
             Assert.Equal(-1, count.Idx);
             Assert.NotNull(count.Rms);
 
-            // A record that does not parse leaves the captures unmade.
-            Assert.Null(new TrendEvent("\"E\",0,\"DIP\",\"IN\",\"2025-12-01 09:31:00\",1,1,1,1").Rms);
+            // A record that does not parse still gets its captures, so they can be downloaded into it.
+            var malformed = new TrendEvent("\"E\",0,\"DIP\",\"IN\",\"2025-12-01 09:31:00\",1,1,1,1");
+            Assert.NotNull(malformed.Rms);
+            Assert.NotNull(malformed.Wave);
         }
 
         [Fact]
@@ -124,7 +126,10 @@ namespace sollavex.Tests
             Assert.Equal("/log/251201/093000/LOG_A", trend.Path);
             Assert.NotNull(trend.Data);
 
-            Assert.Null(new Trend("/log/251301/093000/LOG_A").Path);
+            // A folder that holds no valid time leaves the start time unset, and the log is still kept.
+            var undated = new Trend("/log/251301/093000/LOG_A");
+            Assert.Equal("/log/251301/093000/LOG_A", undated.Path);
+            Assert.NotNull(undated.Data);
         }
 
         [Fact]

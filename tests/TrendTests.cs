@@ -76,6 +76,10 @@ namespace sollavex.Tests
             Assert.Equal(new object[] { "NONE", "NONE" }, events2[2].Skip(6));
             Assert.Equal(257, Workbook.Export(dock, "toolStripButton2", "WAVE").Count);
             Assert.Equal(51, Workbook.Export(dock, "toolStripButton3", "RMS").Count);
+            // An export that can't be written says so.
+            Ui.Post(() => Ui.Field<ToolStripItem>(dock, "toolStripButtonDataExport").PerformClick());
+            Ui.SaveAs("/proc/Trend.xls");
+            Assert.Contains("/proc/Trend.xls", Ui.CloseMessageBox());
             Device.Close(form);
         }
     }

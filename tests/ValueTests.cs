@@ -50,6 +50,21 @@ namespace sollavex.Tests
             });
             Ui.Post(() => Ui.Field<ToolStripButton>(dock, "toolStripButton1").PerformClick());
             Assert.Equal("There is no data.", Ui.CloseMessageBox());
+
+            // Rows that logging adds while an export runs leave the export whole.
+            Ui.Click(dock, "toolStripButton2");
+            Ui.WaitFor(() => dock.Values.Count >= 1);
+            Ui.Run(() =>
+            {
+                for (var i = 0; i < 3000; i++) dock.Values.Add(dock.Values[0]);
+            });
+            Assert.True(Workbook.Export(dock, "toolStripButton1", "Measurement").Count > 3001);
+            Ui.Click(dock, "toolStripButton2");
+            Device.WaitIdle(form);
+            // An export that can't be written says so.
+            Ui.Post(() => Ui.Field<ToolStripButton>(dock, "toolStripButton1").PerformClick());
+            Ui.SaveAs("/proc/Log.xls");
+            Assert.Contains("/proc/Log.xls", Ui.CloseMessageBox());
             Device.Close(form);
         }
     }

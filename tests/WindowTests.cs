@@ -9,6 +9,7 @@ namespace sollavex.Tests
         [Fact]
         public void WaitWindowShowsPercentAndTimeLeftAndReturnsTheWorkersResult()
         {
+            var stalled = false;
             var result = Ui.Get(() => WaitWindow.Show((sender, e) =>
             {
                 var gui = (WaitWindowGui)sender;
@@ -16,8 +17,12 @@ namespace sollavex.Tests
                 System.Threading.Thread.Sleep(100);
                 gui.SetProgress(50, 100);
                 e.Result = Ui.Get(() => gui.Visible + " " + gui.labelProcVal.Visible + " " + gui.labelProcVal.Text + " " + gui.labelTimeVal.Text);
+                // Progress that stalls for 3 s brings up the close button.
+                System.Threading.Thread.Sleep(4000);
+                stalled = Ui.Get(() => Ui.Field<Button>(gui, "button1").Visible);
             }, "Exporting"));
             Assert.Equal("True True 50% 00:00:00", result);
+            Assert.True(stalled);
             Assert.Empty(Ui.Get(() => Application.OpenForms.OfType<WaitWindowGui>().ToList()));
         }
 
