@@ -52,7 +52,7 @@ namespace sollavex.Tests
             // while, then disconnects.
             Ui.WaitFor(() => Application.OpenForms.OfType<WaitWindowGui>().Any(w => Ui.Field<Button>(w, "button1").Visible));
             var wait = Ui.Get(() => Application.OpenForms.OfType<WaitWindowGui>().Single());
-            Ui.Run(Ui.Field<Button>(wait, "button1").PerformClick);
+            Ui.Click(wait, "button1");
             // Its modal loop has ended once the window is disposed.
             Ui.WaitFor(() => wait.IsDisposed);
             Ui.Click(form, "toolStripConnect");
