@@ -36,12 +36,12 @@ namespace sollavex
         public ushort VerifyFlash(out uint startAddress, out uint progLen, string hexPath)
         {
             // Prefilled with 0xFF so gaps between records enter the CRC as 0xFF bytes.
-            var tmpBuff = new byte[0x500000];
+            var flashImage = new byte[0x500000];
             var charArray = new char[2];
 
             // initialize temp array
-            for (var container1 = 0; container1 < 0x500000; container1++)
-                tmpBuff[container1] = 0xFF;
+            for (var i = 0; i < 0x500000; i++)
+                flashImage[i] = 0xFF;
 
             var sr = new StreamReader(hexPath);
             string hexLine;
@@ -57,21 +57,21 @@ namespace sollavex
                 // FormatException.
                 charArray[0] = hexLine[1];
                 charArray[1] = hexLine[2];
-                var byteCount = Convert.ToByte(byte.Parse(new string(charArray), NumberStyles.HexNumber));
+                var byteCount = byte.Parse(new string(charArray), NumberStyles.HexNumber);
                 charArray[0] = hexLine[7];
                 charArray[1] = hexLine[8];
-                var recordMarker = Convert.ToByte(byte.Parse(new string(charArray), NumberStyles.HexNumber));
-                var charArray2 = new char[4];
-                var charArray3 = new char[8];
+                var recordMarker = byte.Parse(new string(charArray), NumberStyles.HexNumber);
+                var addressChars = new char[4];
+                var offsetChars = new char[8];
 
                 switch (recordMarker)
                 {
                     case 0:
-                        charArray2[0] = hexLine[3];
-                        charArray2[1] = hexLine[4];
-                        charArray2[2] = hexLine[5];
-                        charArray2[3] = hexLine[6];
-                        var address = uint.Parse(new string(charArray2), NumberStyles.HexNumber) + upperAddress +
+                        addressChars[0] = hexLine[3];
+                        addressChars[1] = hexLine[4];
+                        addressChars[2] = hexLine[5];
+                        addressChars[3] = hexLine[6];
+                        var address = uint.Parse(new string(addressChars), NumberStyles.HexNumber) + upperAddress +
                                       extendedAddress;
                         address |= 0x80000000;
                         // Records at or above this address are dropped and affect neither the
@@ -86,38 +86,38 @@ namespace sollavex
                         // An address below 0x9D000000 wraps this uint subtraction and the write
                         // throws.
                         var dest = address - 0x9D000000;
-                        for (var container1 = 0; container1 < byteCount; container1++)
+                        for (var i = 0; i < byteCount; i++)
                         {
-                            charArray[0] = hexLine[9 + 2*container1];
-                            charArray[1] = hexLine[10 + 2*container1];
-                            tmpBuff[dest + container1] =
-                                Convert.ToByte(byte.Parse(new string(charArray), NumberStyles.HexNumber));
+                            charArray[0] = hexLine[9 + 2*i];
+                            charArray[1] = hexLine[10 + 2*i];
+                            flashImage[dest + i] =
+                                byte.Parse(new string(charArray), NumberStyles.HexNumber);
                         }
                         break;
                     case 2:
-                        charArray3[0] = hexLine[9];
-                        charArray3[1] = hexLine[10];
-                        charArray3[2] = hexLine[11];
-                        charArray3[3] = hexLine[12];
-                        charArray3[4] = '0';
-                        charArray3[5] = '0';
-                        charArray3[6] = '\0';
-                        charArray3[7] = '\0';
-                        upperAddress = uint.Parse(new string(charArray3), NumberStyles.HexNumber);
+                        offsetChars[0] = hexLine[9];
+                        offsetChars[1] = hexLine[10];
+                        offsetChars[2] = hexLine[11];
+                        offsetChars[3] = hexLine[12];
+                        offsetChars[4] = '0';
+                        offsetChars[5] = '0';
+                        offsetChars[6] = '\0';
+                        offsetChars[7] = '\0';
+                        upperAddress = uint.Parse(new string(offsetChars), NumberStyles.HexNumber);
                         extendedAddress = 0;
                         break;
                     // The four digits shifted left 16 bits, e.g. "1D00" gives 0x1D000000. Only one
                     // of the two offsets is in effect at a time.
                     case 4:
-                        charArray3[0] = hexLine[9];
-                        charArray3[1] = hexLine[10];
-                        charArray3[2] = hexLine[11];
-                        charArray3[3] = hexLine[12];
-                        charArray3[4] = '0';
-                        charArray3[5] = '0';
-                        charArray3[6] = '0';
-                        charArray3[7] = '0';
-                        extendedAddress = uint.Parse(new string(charArray3), NumberStyles.HexNumber);
+                        offsetChars[0] = hexLine[9];
+                        offsetChars[1] = hexLine[10];
+                        offsetChars[2] = hexLine[11];
+                        offsetChars[3] = hexLine[12];
+                        offsetChars[4] = '0';
+                        offsetChars[5] = '0';
+                        offsetChars[6] = '0';
+                        offsetChars[7] = '0';
+                        extendedAddress = uint.Parse(new string(offsetChars), NumberStyles.HexNumber);
                         upperAddress = 0;
                         break;
                     case 1:
@@ -130,21 +130,21 @@ namespace sollavex
                 }
             }
             sr.Close();
-            ByteArrayToFile("test.dat", tmpBuff);
+            ByteArrayToFile("test.dat", flashImage);
             // Rounds the start down and the end up to a multiple of 4, e.g. 0x9D000006 becomes 0x9D000004 and 0x9D000005
             // becomes 0x9D000008.
             firstAddress -= firstAddress%4;
             lastAddress += (4 - lastAddress%4)%4;
             progLen = lastAddress - firstAddress;
             startAddress = firstAddress;
-            var tmpBuff2 = new byte[0x500000];
-            // tmpBuff2[0] holds the byte at startAddress. The long keeps the offset arithmetic out
+            var programImage = new byte[0x500000];
+            // programImage[0] holds the byte at startAddress. The long keeps the offset arithmetic out
             // of int overflow.
-            for (var container1 = 0; container1 < progLen; container1++)
-                tmpBuff2[container1] =
-                    tmpBuff[(container1 + (long) startAddress - 0x9D000000)];
+            for (var i = 0; i < progLen; i++)
+                programImage[i] =
+                    flashImage[(i + (long) startAddress - 0x9D000000)];
 
-            return CalculateCrc(tmpBuff2, progLen);
+            return CalculateCrc(programImage, progLen);
         }
 
         /// <summary>
@@ -173,21 +173,21 @@ namespace sollavex
         /// </summary>
         public static ushort CalculateCrc(byte[] data, uint len)
         {
-            ushort hack = 0;
+            ushort crc = 0;
             var counter = 0;
             while (len-- != 0)
             {
-                var temp = Convert.ToUInt32(hack >> 12 ^ data[counter] >> 4);
+                var temp = Convert.ToUInt32(crc >> 12 ^ data[counter] >> 4);
                 // The % 0x10000 keeps the shifted int within ushort range, because
                 // Convert.ToUInt16 throws OverflowException on values above 65535.
-                hack = Convert.ToUInt16((CrcTable[temp & 0x0F] ^ hack << 4)%0x10000);
+                crc = Convert.ToUInt16((CrcTable[temp & 0x0F] ^ crc << 4)%0x10000);
                 // Feeds the low nibble. The & 0x0F on the next line drops the high bits still left
                 // in temp.
-                temp = Convert.ToUInt32(hack >> 12 ^ data[counter] >> 0);
-                hack = Convert.ToUInt16((CrcTable[temp & 0x0F] ^ hack << 4)%0x10000);
+                temp = Convert.ToUInt32(crc >> 12 ^ data[counter] >> 0);
+                crc = Convert.ToUInt16((CrcTable[temp & 0x0F] ^ crc << 4)%0x10000);
                 counter++;
             }
-            return Convert.ToUInt16(hack & 0xFFFF);
+            return Convert.ToUInt16(crc & 0xFFFF);
         }
 
 
@@ -207,19 +207,17 @@ namespace sollavex
 
             uint li = 0;
             var recCntr = 0;
-            var achars = vdAscii;
-            var bytes = vdHexRec;
-            while (li < achars.Length)
+            while (li < vdAscii.Length)
             {
-                tempArray[2] = achars[(int) li++];
-                tempArray[3] = achars[(int) li++];
+                tempArray[2] = vdAscii[li++];
+                tempArray[3] = vdAscii[li++];
                 if (tempArray[2] == 0 || tempArray[3] == 0)
                 {
                     li -= 2;
                     break;
                 }
                 var hex = new string(tempArray);
-                bytes[recCntr] = Convert.ToByte(byte.Parse(hex, NumberStyles.HexNumber));
+                vdHexRec[recCntr] = byte.Parse(hex, NumberStyles.HexNumber);
                 recCntr++;
             }
             return li/2;
