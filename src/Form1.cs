@@ -282,7 +282,7 @@ namespace sollavex
 
                     Invoke((MethodInvoker)delegate
                     {
-                        WaitWindow.Show(WorkerMethod, (string)null);
+                        WaitWindow.Show(WorkerMethod, null);
                     });
 
                     // Disconnecting cancels the wait, so a device that never answers does not hold the link.
@@ -353,20 +353,20 @@ namespace sollavex
         {
             var path = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
 
-            var fileDialog1 = new FileInfo(path + "\\zenvovan550.ini");
-            if (fileDialog1.Exists)
+            var zenvovanIni = new FileInfo(path + "\\zenvovan550.ini");
+            if (zenvovanIni.Exists)
                 SwBrand = "ZENVOVAN";
 
-            var fileDialog2 = new FileInfo(path + "\\taltalia505a.ini");
-            if (fileDialog2.Exists)
+            var taltaliaIni = new FileInfo(path + "\\taltalia505a.ini");
+            if (taltaliaIni.Exists)
                 SwBrand = "Taltalia";
 
-            var fileDialog3 = new FileInfo(path + "\\dalnelor550.ini");
-            if (fileDialog3.Exists)
+            var dalnelorIni = new FileInfo(path + "\\dalnelor550.ini");
+            if (dalnelorIni.Exists)
                 SwBrand = "DALNELOR";
             
             
-            Icon = new Icon(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\icon.ico");
+            Icon = new Icon(path + "\\icon.ico");
             
             if (SwBrand == "DALNELOR")
             {
@@ -521,21 +521,15 @@ namespace sollavex
                         }
                         if (lastResult == 6)
                         {
-                            var tmpTrend = lastTxPacketTag as TrendDock;
-                            if (tmpTrend != null)
-                                tmpTrend.TrendEventAdd("");
+                            (lastTxPacketTag as TrendDock)?.TrendEventAdd("");
                         }
                         if (lastResult == 7)
                         {
-                            var tmpTrend = lastTxPacketTag as TrendDock;
-                            if (tmpTrend != null)
-                                tmpTrend.TrendEventRmsDataAdd("");
+                            (lastTxPacketTag as TrendDock)?.TrendEventRmsDataAdd("");
                         }
                         if (lastResult == 8)
                         {
-                            var tmpTrend = lastTxPacketTag as TrendDock;
-                            if (tmpTrend != null)
-                                tmpTrend.TrendEventWaveDataAdd("");
+                            (lastTxPacketTag as TrendDock)?.TrendEventWaveDataAdd("");
                         }
                     }
 
