@@ -138,10 +138,10 @@ namespace sollavex
 
             // Values are percentages of the chart area. X 10 plus width 90 reaches the right edge,
             // and height 90 from Y 0 leaves the bottom 10 % for the time labels.
-            this.chartInrush.ChartAreas[0].InnerPlotPosition.X = (float)10;
+            this.chartInrush.ChartAreas[0].InnerPlotPosition.X = 10;
             this.chartInrush.ChartAreas[0].InnerPlotPosition.Y = 0;
-            this.chartInrush.ChartAreas[0].InnerPlotPosition.Width = (float)90;
-            this.chartInrush.ChartAreas[0].InnerPlotPosition.Height = (float)90;
+            this.chartInrush.ChartAreas[0].InnerPlotPosition.Width = 90;
+            this.chartInrush.ChartAreas[0].InnerPlotPosition.Height = 90;
 
             this.chartInrush.ChartAreas[0].AxisX.LineColor = color;
             this.chartInrush.ChartAreas[0].AxisY.LineColor = color;
@@ -401,28 +401,28 @@ namespace sollavex
                     {
                         // The chart stores DateTime X values as OLE Automation dates.
                         var d = DateTime.FromOADate(dataPoint.XValue);
-                        string timeString = "Time  : " + String.Format("{0:HH:mm:ss:fff}", d) + "\r\nValue : ";
+                        string toolTipText = "Time  : " + String.Format("{0:HH:mm:ss:fff}", d) + "\r\nValue : ";
 
                         if (this._inrushRange < 10)
                         {
-                            timeString += String.Format("{0:0.000}A", dataPoint.YValues[0]);
+                            toolTipText += String.Format("{0:0.000}A", dataPoint.YValues[0]);
                         }
                         else if (this._inrushRange < 100)
                         {
-                            timeString += String.Format("{0:00.00}A", dataPoint.YValues[0]);
+                            toolTipText += String.Format("{0:00.00}A", dataPoint.YValues[0]);
                         }
                         else if (this._inrushRange < 1000)
                         {
-                            timeString += String.Format("{0:000.0}A", dataPoint.YValues[0]);
+                            toolTipText += String.Format("{0:000.0}A", dataPoint.YValues[0]);
                         }
                         else
                         {
-                            timeString += String.Format("{0:0000}A", dataPoint.YValues[0]);
+                            toolTipText += String.Format("{0:0000}A", dataPoint.YValues[0]);
                         }
 
                         // Shown 15 px below the pointer. Only the first data point hit is
                         // reported.
-                        this._myToolTip.Show(timeString, chart, currentPosition.X, currentPosition.Y + 15);
+                        this._myToolTip.Show(toolTipText, chart, currentPosition.X, currentPosition.Y + 15);
                         break;
                     }
                 }
@@ -463,21 +463,21 @@ namespace sollavex
                 int i = 0;
                 foreach (InrushSample inrushSample in this._inrush)
                 {
-                    OleDbCommand objCmdSelect = new OleDbCommand("INSERT INTO Inrush VALUES(?, ?)", objConn);
-                    objCmdSelect.Parameters.AddWithValue("@DataTime", string.Format("{0:yyyy-MM-dd HH:mm:ss:fff}", inrushSample.Time));
-                    objCmdSelect.Parameters.AddWithValue("@Amps", inrushSample.Val);
-                    objCmdSelect.ExecuteNonQuery();
+                    OleDbCommand objCmdInsert = new OleDbCommand("INSERT INTO Inrush VALUES(?, ?)", objConn);
+                    objCmdInsert.Parameters.AddWithValue("@DataTime", string.Format("{0:yyyy-MM-dd HH:mm:ss:fff}", inrushSample.Time));
+                    objCmdInsert.Parameters.AddWithValue("@Amps", inrushSample.Val);
+                    objCmdInsert.ExecuteNonQuery();
 
                     // Per-iteration copy of the counter for the lambda. Progress uses integer
                     // division: with 250 samples, i = 125 gives 125 * 100 / 250 = 50. The last
                     // sample reports 99, never 100.
-                    int temp1 = i;
+                    int sampleIndex = i;
                     this.Invoke(new MethodInvoker(() =>
                     {
                         var waitWindowGui = sender as WaitWindowGui;
                         if (waitWindowGui != null)
                         {
-                            waitWindowGui.SetProgress(Convert.ToInt32((temp1 * 100) / this._inrush.Count), 100);
+                            waitWindowGui.SetProgress((sampleIndex * 100) / this._inrush.Count, 100);
                         }
                     }));
 
@@ -515,8 +515,7 @@ namespace sollavex
             }
 
             SaveFileDialog saveFileDialog = new SaveFileDialog();
-            var time = this._inrush[0].Time;
-            saveFileDialog.FileName = "Inrush_" + time.ToString("yyMMdd_HHmmss") + ".xls";
+            saveFileDialog.FileName = "Inrush_" + this._inrush[0].Time.ToString("yyMMdd_HHmmss") + ".xls";
             saveFileDialog.Filter = "Excel files (*.xls)|*.xls";
             saveFileDialog.FilterIndex = 2;
             saveFileDialog.RestoreDirectory = true;

@@ -169,7 +169,7 @@ namespace sollavex {
                 return;
             }
             
-            if(this.IsHandleCreated && !this.IsDisposed == true) {
+            if(this.IsHandleCreated && !this.IsDisposed) {
                 // A data line has the form "S",index,"hex". Each pair of hex digits becomes one
                 // byte for the current slot, and the index drives the progress bar.
                 var regex = new Regex("\"S\",(?<idx>[0-9]+),\"(?<hex>[0-9a-f]+)\"");
@@ -179,9 +179,8 @@ namespace sollavex {
                     try{
                         int idx = int.Parse(match.Groups["idx"].Value, CultureInfo.InvariantCulture);
                         Program.main.WaitWindowProgressVal = idx;
-                        foreach(var o in Split(match.Groups["hex"].Value, 2)) {
-                            byte b = Convert.ToByte(o, 16);
-                            _bmpsData[DownloadSlotNum].Add(b);
+                        foreach(var hexPair in Split(match.Groups["hex"].Value, 2)) {
+                            _bmpsData[DownloadSlotNum].Add(Convert.ToByte(hexPair, 16));
                         }
                     }
                     catch(Exception) {
@@ -194,8 +193,7 @@ namespace sollavex {
                     match = regex.Match(valStr);
                     if(match.Success) {
                         try{
-                            int max = int.Parse(match.Groups["cnt"].Value, CultureInfo.InvariantCulture);
-                            Program.main.WaitWindowProgressMax = max;
+                            Program.main.WaitWindowProgressMax = int.Parse(match.Groups["cnt"].Value, CultureInfo.InvariantCulture);
                             Program.main.WaitWindowProgressVal = 0;
                         }
                         catch(Exception) {
@@ -212,15 +210,14 @@ namespace sollavex {
         /// line is handed to PhaseData for parsing.
         /// </summary>
         public void SnapshotPhaseDataAdd(string valStr) {
-            if(this.IsHandleCreated && !this.IsDisposed == true) {
+            if(this.IsHandleCreated && !this.IsDisposed) {
                 var regex = new Regex("\"P\",(?<idx>[0-9]+),");
                 var match = regex.Match(valStr);
                 if(match.Success) {
                     //データ
                     try{
                         int idx = int.Parse(match.Groups["idx"].Value, CultureInfo.InvariantCulture);
-                        var pd = new PhaseData(valStr);
-                        _phaseData[idx - 1] = pd;
+                        _phaseData[idx - 1] = new PhaseData(valStr);
                     }
                     catch(Exception) {
                         throw;
@@ -261,8 +258,7 @@ namespace sollavex {
             if(pb.Image == null) { return; }
             int idx = (int)pb.Tag;
             if(_phaseData[idx] == null) { return; }
-            var ed = new ExportPhaseData(_phaseData[idx]);
-            ed.ShowDialog();
+            new ExportPhaseData(_phaseData[idx]).ShowDialog();
         }
 
         private void saveImageToolStripMenuItem_Click(object sender, EventArgs e) {

@@ -555,9 +555,9 @@ namespace sollavex
             dataGridViewSpreadsheet.DataSource = _trend.Data;
 
             // 디폴트 폰트 사이즈 변경
-            var dgvNowRowsCellStyle = new DataGridViewCellStyle();
-            dgvNowRowsCellStyle.Font = new Font("Consolas", 8, FontStyle.Regular, GraphicsUnit.Point, 0);
-            dataGridViewSpreadsheet.RowsDefaultCellStyle = dgvNowRowsCellStyle;
+            var rowsCellStyle = new DataGridViewCellStyle();
+            rowsCellStyle.Font = new Font("Consolas", 8, FontStyle.Regular, GraphicsUnit.Point, 0);
+            dataGridViewSpreadsheet.RowsDefaultCellStyle = rowsCellStyle;
 
             CultureInfo ci = CultureInfo.CurrentCulture;
             DataGridViewColumn column;
@@ -968,12 +968,12 @@ namespace sollavex
                     // The loop counter is copied so each queued lambda reports the value from its
                     // own pass. Progress uses integer division; for example, row 50 of 200 shows
                     // 25.
-                    var backupCount = count;
+                    var rowIndex = count;
                     Invoke(new MethodInvoker(() =>
                     {
                         var waitWindow = sender as WaitWindowGui;
                         if (waitWindow != null)
-                            waitWindow.SetProgress(Convert.ToInt32((backupCount * 100) / _trend.Data.Count), 100);
+                            waitWindow.SetProgress((rowIndex * 100) / _trend.Data.Count, 100);
                     }));
                     count++;
                 }
@@ -1011,9 +1011,9 @@ namespace sollavex
             v.DataSource = _trend.Event;
 
             // 디폴트 폰트 사이즈 변경
-            var dgvNowRowsCellStyle = new DataGridViewCellStyle();
-            dgvNowRowsCellStyle.Font = new Font("Consolas", 9, FontStyle.Regular, GraphicsUnit.Point, 0);
-            v.RowsDefaultCellStyle = dgvNowRowsCellStyle;
+            var rowsCellStyle = new DataGridViewCellStyle();
+            rowsCellStyle.Font = new Font("Consolas", 9, FontStyle.Regular, GraphicsUnit.Point, 0);
+            v.RowsDefaultCellStyle = rowsCellStyle;
 
             foreach (DataGridViewColumn c in v.Columns)
             {
@@ -1210,12 +1210,12 @@ namespace sollavex
                     command.Parameters.AddWithValue("@WAVE_DATA", data.WaveIdx == -1 ? @"NONE" : data.WaveIdx.ToString());
                     command.ExecuteNonQuery();
 
-                    var backupCount = count;
+                    var rowIndex = count;
                     Invoke(new MethodInvoker(() =>
                     {
                         var waitWindow = sender as WaitWindowGui;
                         if (waitWindow != null)
-                            waitWindow.SetProgress(Convert.ToInt32((backupCount * 100) / _trend.Event.Count), 100);
+                            waitWindow.SetProgress((rowIndex * 100) / _trend.Event.Count, 100);
                     }));
                     count++;
                 }
@@ -1249,9 +1249,9 @@ namespace sollavex
         private void InitializeDataGridEventWave(DataGridView v)
         {
             // 디폴트 폰트 사이즈 변경
-            var dgvNowRowsCellStyle = new DataGridViewCellStyle();
-            dgvNowRowsCellStyle.Font = new Font("Consolas", 9, FontStyle.Regular, GraphicsUnit.Point, 0);
-            v.RowsDefaultCellStyle = dgvNowRowsCellStyle;
+            var rowsCellStyle = new DataGridViewCellStyle();
+            rowsCellStyle.Font = new Font("Consolas", 9, FontStyle.Regular, GraphicsUnit.Point, 0);
+            v.RowsDefaultCellStyle = rowsCellStyle;
 
             foreach (DataGridViewColumn c in v.Columns)
             {
@@ -1351,8 +1351,7 @@ namespace sollavex
                 // resets progress to 0; it is not a sample.
                 if (words[2] == "\"CNT\"")
                 {
-                    var max = int.Parse(words[3], CultureInfo.InvariantCulture);
-                    Program.main.WaitWindowProgressMax = max;
+                    Program.main.WaitWindowProgressMax = int.Parse(words[3], CultureInfo.InvariantCulture);
                     Program.main.WaitWindowProgressVal = 0;
                     return;
                 }
@@ -1504,12 +1503,12 @@ namespace sollavex
                     command.Parameters.AddWithValue("@Voltage", data.Val);
                     command.ExecuteNonQuery();
 
-                    var backupCount = count;
+                    var rowIndex = count;
                     Invoke(new MethodInvoker(() =>
                     {
                         var waitWindow = sender as WaitWindowGui;
                         if (waitWindow != null)
-                            waitWindow.SetProgress(Convert.ToInt32((backupCount * 100) / _trend.Event[idx].Wave.Count), 100);
+                            waitWindow.SetProgress((rowIndex * 100) / _trend.Event[idx].Wave.Count, 100);
                     }));
                     count++;
                 }
@@ -1542,9 +1541,9 @@ namespace sollavex
         private void InitializeDataGridEventRms(DataGridView v)
         {
             // 디폴트 폰트 사이즈 변경
-            var dgvNowRowsCellStyle = new DataGridViewCellStyle();
-            dgvNowRowsCellStyle.Font = new Font("Consolas", 9, FontStyle.Regular, GraphicsUnit.Point, 0);
-            v.RowsDefaultCellStyle = dgvNowRowsCellStyle;
+            var rowsCellStyle = new DataGridViewCellStyle();
+            rowsCellStyle.Font = new Font("Consolas", 9, FontStyle.Regular, GraphicsUnit.Point, 0);
+            v.RowsDefaultCellStyle = rowsCellStyle;
 
             foreach (DataGridViewColumn c in v.Columns)
             {
@@ -1637,8 +1636,7 @@ namespace sollavex
                 string[] words = Regex.Split(valStr, ",");
                 if (words[2] == "\"CNT\"")
                 {
-                    var max = int.Parse(words[3], CultureInfo.InvariantCulture);
-                    Program.main.WaitWindowProgressMax = max;
+                    Program.main.WaitWindowProgressMax = int.Parse(words[3], CultureInfo.InvariantCulture);
                     Program.main.WaitWindowProgressVal = 0;
                     return;
                 }
@@ -1779,12 +1777,12 @@ namespace sollavex
                     command.Parameters.AddWithValue("@Voltage", data.Val);
                     command.ExecuteNonQuery();
 
-                    var backupCount = count;
+                    var rowIndex = count;
                     Invoke(new MethodInvoker(() =>
                     {
                         var waitWindow = sender as WaitWindowGui;
                         if (waitWindow != null)
-                            waitWindow.SetProgress(Convert.ToInt32((backupCount * 100) / _trend.Event[idx].Rms.Count), 100);
+                            waitWindow.SetProgress((rowIndex * 100) / _trend.Event[idx].Rms.Count, 100);
                     }));
                     count++;
                 }

@@ -26,10 +26,10 @@ namespace sollavex
             // Binding first generates the columns from Trend's public properties, and the lookup
             // below depends on that. "Path" must stay a Trend property or the lookup returns null.
             dataGridTrendList.DataSource = _trends;
-            var path = dataGridTrendList.Columns["Path"];
-            path.Name = "Path";
-            path.HeaderText = Properties.Resources.TrendListDock_InitializeDataGrid_Trend_Data;
-            path.DataPropertyName = "Path";
+            var pathColumn = dataGridTrendList.Columns["Path"];
+            pathColumn.Name = "Path";
+            pathColumn.HeaderText = Properties.Resources.TrendListDock_InitializeDataGrid_Trend_Data;
+            pathColumn.DataPropertyName = "Path";
 
             foreach (DataGridViewColumn col in dataGridTrendList.Columns)
             {
@@ -62,11 +62,11 @@ namespace sollavex
 
             // Lines not shaped like "L",0,"a" are ignored. The index is matched but only the path
             // is kept.
-            var p = new Regex("\"L\",(?<idx>[0-9]+),\"(?<path>[^\"]+)\"");
-            var m = p.Match(s);
-            if (m.Success)
+            var regex = new Regex("\"L\",(?<idx>[0-9]+),\"(?<path>[^\"]+)\"");
+            var match = regex.Match(s);
+            if (match.Success)
             {
-                var trend = new Trend(m.Groups["path"].Value);
+                var trend = new Trend(match.Groups["path"].Value);
                 // The list is changed on the UI thread because it is bound to the grid.
                 this.Invoke(new MethodInvoker(() =>
                 {

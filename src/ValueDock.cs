@@ -302,9 +302,9 @@ namespace sollavex
       /// </summary>
       public void AmpsToolStripMenuItem_Click(object sender, EventArgs e)
       {
-         if (sender is ToolStripMenuItem tMenuItem)
+         if (sender is ToolStripMenuItem menuItem)
          {
-            Program.main.TxQue.Add(new Packet {Str = "SENSe:CURRent:CT:RANGe " + tMenuItem.Tag + "\r\n"});
+            Program.main.TxQue.Add(new Packet {Str = "SENSe:CURRent:CT:RANGe " + menuItem.Tag + "\r\n"});
          }
       }
 
@@ -323,8 +323,7 @@ namespace sollavex
             return;
          }
          var saveFileDialog1 = new SaveFileDialog();
-         var getFileDate = _values[0].Time;
-         saveFileDialog1.FileName = "Log_" + getFileDate.ToString("yyMMdd_HHmmss") + ".xls";
+         saveFileDialog1.FileName = "Log_" + _values[0].Time.ToString("yyMMdd_HHmmss") + ".xls";
          saveFileDialog1.Filter = "Excel files (*.xls)|*.xls";
          saveFileDialog1.FilterIndex = 2 ;
          saveFileDialog1.RestoreDirectory = true ;
@@ -386,10 +385,10 @@ namespace sollavex
          {
             // Drops the last four characters, the ".xls" extension. For example, D:\a\Log.xls
             // becomes D:\a\Log.
-            var dbProvider = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" 
+            var connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" 
                              +_savePath.Remove(_savePath.Length - 4, 4) 
                              + ";Extended Properties=Excel 8.0";
-            var excelConn = new OleDbConnection(dbProvider);
+            var excelConn = new OleDbConnection(connectionString);
             excelConn.Open();
             // All columns are text, so values are stored exactly as received. The 19 columns, the
             // 19 ? markers and the order of the AddTextParameter calls must match, because OLE DB
@@ -447,7 +446,7 @@ namespace sollavex
                AddTextParameter(cmd, v.PowerFactor);
                cmd.ExecuteNonQuery();
 
-               var iit = i;
+               var rowIndex = i;
                Invoke(new MethodInvoker(() =>
                {
                   if (sender is WaitWindowGui gui)
@@ -455,7 +454,7 @@ namespace sollavex
                      // Integer percentage of rows done before this one. With 50 rows, row 25
                      // reports 50 and the last row reports 98, so 100 is never set inside the
                      // loop.
-                     gui.SetProgress(Convert.ToInt32(iit * 100 / values.Count), 100);
+                     gui.SetProgress(rowIndex * 100 / values.Count, 100);
                   }
                }));
                
