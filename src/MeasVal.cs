@@ -19,9 +19,8 @@ namespace sollavex
          if (res.Length != 34) return;
          // Field 1 is a quoted timestamp with milliseconds. Any other format throws
          // FormatException.
-         var d = DateTime.ParseExact(res[1].Trim('"'), "yyyy-MM-dd HH:mm:ss:fff", 
+         Time = DateTime.ParseExact(res[1].Trim('"'), "yyyy-MM-dd HH:mm:ss:fff", 
             CultureInfo.InvariantCulture);
-         Time = d;
          var k = 2;
 
          VoltageRms       = res[k++];

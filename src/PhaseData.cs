@@ -27,7 +27,6 @@ namespace sollavex {
                 // A parse error stops reading at that field. Values already read are kept, and the
                 // rest stay at their defaults.
                 try{
-                    i = 1;
                     Idx = int.Parse(node[i++], CultureInfo.InvariantCulture);
                     time = DateTime.ParseExact(node[i++].Trim(new char[] { '"' }), "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
                     // Any mode text other than "3P4W" is treated as 3P3W.
@@ -105,18 +104,18 @@ namespace sollavex {
         /// Event handlers are not carried over to the clone.
         /// </summary>
         public object Clone() {
-            var obj = (PhaseData)MemberwiseClone();
-            obj.PropertyChanged = null;
-            obj.V = CopyArray(V);
-            obj.ValV = CopyArray(ValV);
-            obj.ValA = CopyArray(ValA);
-            obj.ValW = CopyArray(ValW);
-            obj.ThdV = CopyArray(ThdV);
-            obj.A = CopyArray(A);
-            obj.ThdA = CopyArray(ThdA);
-            obj.W = CopyArray(W);
-            obj.PfW = CopyArray(PfW);
-            return obj;
+            var clone = (PhaseData)MemberwiseClone();
+            clone.PropertyChanged = null;
+            clone.V = CopyArray(V);
+            clone.ValV = CopyArray(ValV);
+            clone.ValA = CopyArray(ValA);
+            clone.ValW = CopyArray(ValW);
+            clone.ThdV = CopyArray(ThdV);
+            clone.A = CopyArray(A);
+            clone.ThdA = CopyArray(ThdA);
+            clone.W = CopyArray(W);
+            clone.PfW = CopyArray(PfW);
+            return clone;
         }
 
         private static T[] CopyArray<T>(T[] src) {

@@ -133,8 +133,7 @@ namespace sollavex
         /// </summary>
         public void TrendEventWaveDataAdd(int idx, float val)
         {
-            TrendEventWave wave = new TrendEventWave() { Idx = idx, Val = val };
-            Wave.Add(wave);
+            Wave.Add(new TrendEventWave() { Idx = idx, Val = val });
         }
 
         /// <summary>
@@ -142,8 +141,7 @@ namespace sollavex
         /// </summary>
         public void TrendEventRmsDataAdd(DateTime time, float val)
         {
-            TrendEventRms rms = new TrendEventRms() { Time = time, Val = val };
-            Rms.Add(rms);
+            Rms.Add(new TrendEventRms() { Time = time, Val = val });
         }
         //이벤트 알림
         private void NotifyPropertyChanged(String name)

@@ -16,8 +16,7 @@ namespace sollavex {
             // A four-field line whose third field is "CNT" is a header. It sets the progress
             // maximum and restarts the progress at zero.
             if(node.Length == 4 && node[2] == "\"CNT\"") {
-                int cnt = int.Parse(node[3], CultureInfo.InvariantCulture);
-                Program.main.WaitWindowProgressMax = cnt;
+                Program.main.WaitWindowProgressMax = int.Parse(node[3], CultureInfo.InvariantCulture);
                 Program.main.WaitWindowProgressVal = 0;
             }
             // 34 fields are needed: the marker, record number and seconds, then 3 frequency, 5
@@ -27,7 +26,6 @@ namespace sollavex {
                 // A parse error stops reading at that field. Sec, and any values read before the
                 // error, keep what was already set.
                 try{
-                    i = 1;
                     //次の変数の値をString型で次の順に返す。
                     //相対時刻(秒), 周波数最大, 周波数最小, 周波数平均, 
                     //電圧最大, 電圧最小, 電圧平均, 電圧CYC値最大**, 電圧CYC値最小***,

@@ -20,10 +20,10 @@ namespace sollavex
       /// <summary>
       /// Creates a new instace of WaitWindowEvent with the given windows and parameters.
       /// </summary>
-      public WaitWindowEventArgs(WaitWindow GUI, List<object> args)
+      public WaitWindowEventArgs(WaitWindow window, List<object> args)
       {
          // The window that raised the event, as the worker's sender reference.
-         _Window = GUI;
+         _Window = window;
          // The list is stored as passed, without a copy, so later changes by the caller are
          // visible to the worker.
          _Arguments = args;

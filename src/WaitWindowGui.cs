@@ -61,7 +61,7 @@ namespace sollavex
             return wwEventArgs.Result;
         }
 
-        private void WorkComplete(IAsyncResult results)
+        private void WorkComplete(IAsyncResult result)
         {
 
             if (!IsDisposed)
@@ -70,7 +70,7 @@ namespace sollavex
                 // before touching the form.
                 if (InvokeRequired)
                 {
-                    Invoke(new WaitWindow.MethodInvoker<IAsyncResult>(WorkComplete), results);
+                    Invoke(new WaitWindow.MethodInvoker<IAsyncResult>(WorkComplete), result);
                     return;
                 }
                 try
@@ -78,7 +78,7 @@ namespace sollavex
                     // EndInvoke rethrows any exception from the worker, and it is kept in Error.
                     // Result and Error are set before the window closes so the caller can read them
                     // afterwards.
-                    Result = ((FunctionInvoker<object>)results.AsyncState).EndInvoke(results);
+                    Result = ((FunctionInvoker<object>)result.AsyncState).EndInvoke(result);
                 }
                 catch (Exception ex)
                 {
